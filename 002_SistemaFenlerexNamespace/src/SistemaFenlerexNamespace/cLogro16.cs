@@ -1,0 +1,44 @@
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
+
+namespace SistemaFenlerexNamespace
+{
+    public class cLogro16 : cLogroGenerico
+    {
+        private cBaseExtendida dBaseExtendida;
+
+        public cLogro16(cBaseExtendida dBaseExtendida)
+            : base((cBase)dBaseExtendida)
+        {
+            this.dBaseExtendida = dBaseExtendida;
+            // The text is picked by the current language. Any language outside these three cases
+            // leaves Descripcion at whatever the base class set.
+            switch (cPrefijo.GetTipoIdioma())
+            {
+                case cPrefijo.cTipoIdioma.INGLES:
+                    this.Descripcion = "Finish world 3 with all medals";
+                    break;
+                case cPrefijo.cTipoIdioma.ESPANOL:
+                    this.Descripcion = "Termina mundo 3 con todas las medallas";
+                    break;
+                case cPrefijo.cTipoIdioma.FRANCES:
+                    this.Descripcion = "Fini le monde 3 avec toutes les medailles";
+                    break;
+
+            }
+        }
+
+        protected override void TestComprobacion()
+        {
+            
+        }
+
+        public override void DrawObtencionExtended()
+        {
+        }
+
+        public override void DrawDescripcionExtended()
+        {
+        }
+    }
+}
