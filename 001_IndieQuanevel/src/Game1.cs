@@ -125,9 +125,9 @@ namespace Indie_Quanevel
         {
             // render on render target
             GraphicsDevice.SetRenderTarget(renTarget);            
-            // FrontToBack sorts by layer depth. Every Draw shown here uses depth 0, so among those
-            // sprites the draw order is not guaranteed by call order.
-            spriteBatch.Begin(SpriteSortMode.FrontToBack,
+            // Deferred draws the sprites in the order of the calls, so what a screen draws later
+            // lies on top.
+            spriteBatch.Begin(SpriteSortMode.Deferred,
                                 BlendState.AlphaBlend,
                                 SamplerState.PointClamp,
                                 DepthStencilState.Default,

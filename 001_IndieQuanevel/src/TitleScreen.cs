@@ -43,12 +43,12 @@ namespace Indie_Quanevel
 
 		public override void Draw(GameTime gameTime, SpriteBatch spriteBatch)
 		{
+			spriteBatch.Draw(backTex, Vector2.Zero, Color.White);
 			// The token prompt blinks: it shows on even whole seconds and hides on odd ones.
 			if ((int)gameTime.TotalGameTime.TotalSeconds % 2 == 0)
 			{
 				spriteBatch.Draw(insertTokenTex, new Vector2((GameSettings.gameWidth - insertTokenTex.Width) / 2f, 300), Color.White);
 			}
-			spriteBatch.Draw(backTex, Vector2.Zero, Color.White);
 			base.Draw(gameTime, spriteBatch);
 		}
 	}

@@ -1,6 +1,4 @@
 using Microsoft.Xna.Framework;
-using Sorteos;
-using FuncionesMatematicas;
 
 namespace LOGICA_NAMESPACE
 {

@@ -1,6 +1,5 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.Storage;
 using SistemaFenlerexNamespace;
 
 namespace LOGICA_NAMESPACE

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using SistemaFenlerexNamespace;
-using SpriteSheetNamespace;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 

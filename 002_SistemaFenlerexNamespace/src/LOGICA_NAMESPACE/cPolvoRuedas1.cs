@@ -1,9 +1,7 @@
 using SistemaFenlerexNamespace;
 using System;
 using System.Collections.Generic;
-using Sorteos;
 using Microsoft.Xna.Framework;
-using SistemaFenlerexNamespace.Primitives3D;
 
 namespace LOGICA_NAMESPACE
 {

@@ -42,7 +42,7 @@ namespace MainNamespace
             base.Draw(gameTime);
         }
 
-        protected override void OnExiting(object sender, System.EventArgs args)
+        protected override void OnExiting(object sender, ExitingEventArgs args)
         {
             // Lets the game finish its own shutdown before XNA exits.
             ThunderCarsGame.EndGame();

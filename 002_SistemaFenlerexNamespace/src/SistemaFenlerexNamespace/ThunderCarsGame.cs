@@ -18,10 +18,8 @@ using Microsoft.Xna.Framework.Graphics;
 using SistemaFenlerexNamespace;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Net; 
 using Microsoft.Xna.Framework.Media;
 using LOGICA_NAMESPACE;
-using EMPRESA_NAMESPACE;
 
 namespace SistemaFenlerexNamespace
 {
