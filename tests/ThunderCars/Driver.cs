@@ -17,6 +17,16 @@ namespace Tests.ThunderCars
     sealed class Driver : GameDriver<MainGame>
     {
         const BindingFlags Statics = BindingFlags.NonPublic | BindingFlags.Static;
+        static readonly string Root = Path.Combine(Path.GetTempPath(), "thundercars-tests-" + Environment.ProcessId);
+
+        static Driver()
+        {
+            AppDomain.CurrentDomain.ProcessExit += delegate
+            {
+                if (Directory.Exists(Root))
+                    Directory.Delete(Root, true);
+            };
+        }
 
         public readonly string Data;
 
@@ -27,7 +37,7 @@ namespace Tests.ThunderCars
             ((IList)typeof(cObstaculo).GetField("listaModelos", Statics).GetValue(null)).Clear();
             typeof(cLight2D).GetField("basicEffect", Statics).SetValue(null, null);
 
-            Data = data ?? Path.Combine(Path.GetTempPath(), "thundercars-" + Guid.NewGuid());
+            Data = data ?? Path.Combine(Root, Guid.NewGuid().ToString());
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Data);
             Hold();
             Game = new MainGame();
