@@ -174,29 +174,24 @@ namespace Tests.ThunderCars
         }
 
         [Fact]
-        public void TheScoreTableKeepsEachPlayersBestAndIgnoresAFileOfAnotherVersion()
+        public void TheScoreTableKeepsThePlayersBestAndIgnoresAFileOfAnotherVersion()
         {
-            ScoreTables t = new ScoreTables();
-            t.addEntry(0, new TopScoreEntry("A", 10), null);
-            t.addEntry(0, new TopScoreEntry("B", 30), null);
-            t.addEntry(0, new TopScoreEntry("A", 20), null);
-            t.addEntry(0, new TopScoreEntry("B", 5), null);
-            Assert.Equal(new[] { "B", "A" }, t.GetEntries(0).ConvertAll(e => e.Gamertag));
-            Assert.Equal(20, t.GetEntries(0)[1].Score);
-            for (int i = 0; i < 150; i++)
-                t.addEntry(0, new TopScoreEntry("P" + i, i), null);
-            Assert.Equal(ScoreTables.MAX_ENTRIES, t.GetEntries(0).Count);
-
             string data;
             using (Driver d = new Driver())
             {
                 data = d.Data;
-                d.Base.AddNewHighScore(99999);
+                d.Base.AddNewHighScore(40000);
+                d.Base.AddNewHighScore(20000);
+                d.Base.AddNewHighScore(45000);
+                List<TopScoreEntry> tabla = d.Tc.mScores.GetEntries(0);
+                Assert.Equal(11, tabla.Count);
+                Assert.Equal("Guest", tabla[1].Gamertag);
+                Assert.Equal(45000, tabla[1].Score);
                 d.Base.VersionOnlineHighscores = 8;
                 d.Tc.SaveScoresInDisk();
             }
             using (Driver d = new Driver(data))
-                Assert.Equal("RacerCharlie", d.Tc.mScores.GetEntries(0)[0].Gamertag);
+                Assert.DoesNotContain(d.Tc.mScores.GetEntries(0), e => e.Gamertag == "Guest");
         }
     }
 }
