@@ -132,6 +132,8 @@ namespace SistemaFenlerexNamespace
         cSubGamePlantilla subGame;
         cBoton botonMusica, botonEfectos, botonBorrarDatos;
         cTexto2D textoMusica, textoEfectos, textoBorrarDatos;
+        cBoton[] botones;
+        cTexto2D[] textos;
 
         public cPantallaOpciones(cBase dBase, cSubGamePlantilla subGame)
             : base(dBase, "fondoOpciones")
@@ -141,6 +143,8 @@ namespace SistemaFenlerexNamespace
             botonEfectos = Boton("botonEfectos", -420, cPad.MandoArriba, out textoEfectos);
             botonBorrarDatos = Boton("botonBorrarDatos", -540, cPad.MandoAbajo, out textoBorrarDatos);
             textoBorrarDatos.Texto = "DELETE ALL SAVED DATA";
+            botones = new[] { botonMusica, botonEfectos, botonBorrarDatos };
+            textos = new[] { textoMusica, textoEfectos, textoBorrarDatos };
         }
 
         cBoton Boton(string nombre, float y, cPad pad, out cTexto2D texto)
@@ -172,12 +176,12 @@ namespace SistemaFenlerexNamespace
         {
             textoMusica.Texto = "MUSIC: " + (dBase.MusicaActivada ? "ON" : "OFF");
             textoEfectos.Texto = "SOUND EFFECTS: " + (dBase.EfectosActivados ? "ON" : "OFF");
-            foreach (cBoton boton in new[] { botonMusica, botonEfectos, botonBorrarDatos })
+            foreach (cBoton boton in botones)
             {
                 boton.Fading = fading;
                 boton.Draw();
             }
-            foreach (cTexto2D texto in new[] { textoMusica, textoEfectos, textoBorrarDatos })
+            foreach (cTexto2D texto in textos)
             {
                 texto.Fading = fading;
                 texto.Draw();

@@ -57,7 +57,6 @@ namespace SistemaFenlerexNamespace
         public float framesPerSecondIntro = 12.5f;
         public bool MotionBlurActivado;
         public int MotionBlurBlendAmount;
-        public Vector2 TwitterManagerPosition2D;
         public readonly ScoreTables mScores = new ScoreTables();
         public readonly ScoreSyncManager mSyncManager = new ScoreSyncManager();
 
@@ -295,6 +294,14 @@ namespace SistemaFenlerexNamespace
                 twitterManagerActivado = false;
         }
 
+        /// <summary>
+        /// How far the post button is moved from its place, following the summary.
+        /// </summary>
+        public Vector2 TwitterManagerPosition2D
+        {
+            set { botonTwitter.Position2D = POSICION_BOTON_TWITTER + value; }
+        }
+
         public bool TwitterManagerActivado
         {
             get { return twitterManagerActivado; }
@@ -313,7 +320,6 @@ namespace SistemaFenlerexNamespace
         {
             if (twitterManagerBloqueado)
                 return;
-            botonTwitter.Position2D = POSICION_BOTON_TWITTER + TwitterManagerPosition2D;
             if (!twitterManagerActivado)
             {
                 twitterManagerActivado = botonTwitter.GetPressed();
@@ -337,7 +343,6 @@ namespace SistemaFenlerexNamespace
 
         public void DrawTwitterManager()
         {
-            botonTwitter.Position2D = POSICION_BOTON_TWITTER + TwitterManagerPosition2D;
             botonTwitter.Draw();
             if (twitterManagerActivado)
             {
