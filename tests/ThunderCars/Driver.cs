@@ -1,7 +1,9 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using MainNamespace;
 using SistemaFenlerexNamespace;
@@ -72,6 +74,21 @@ namespace Tests.ThunderCars
             Tap(Keys.X);
             Seconds(2.2);
             Tap(Keys.Space);
+        }
+
+        /// <summary>
+        /// Weighs nada alone on every planet's obstacles and picks them anew, so that no obstacle
+        /// acts on the car; the game's own resets keep picking nada.
+        /// </summary>
+        public void ClearObstacles()
+        {
+            foreach (cPlanetaGenerico planeta in Get<List<cPlanetaGenerico>>(Logica, "ListaPlanetas"))
+                foreach (cObstaculo o in Get<List<cObstaculo>>(planeta, "listaObstaculos"))
+                {
+                    for (int t = 0; t <= (int)cObstaculo.cTipo.nada; t++)
+                        o.CambiarProbabilidad((cObstaculo.cTipo)t, t == (int)cObstaculo.cTipo.nada ? 1 : 0);
+                    o.GenerarNuevoAleatorio(Vector3.Zero);
+                }
         }
 
         public string File(string name) { return Path.Combine(Data, "ThunderCarsContainer_0400", name); }

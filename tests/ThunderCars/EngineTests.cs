@@ -139,6 +139,7 @@ namespace Tests.ThunderCars
         {
             using (Driver d = new Driver())
             {
+                d.ClearObstacles();
                 d.StartRace();
                 d.Seconds(3);
                 float fuel = d.Car.CantidadFuel;

@@ -54,6 +54,7 @@ namespace Tests.ThunderCars
         {
             using (Driver d = new Driver())
             {
+                d.ClearObstacles();
                 d.StartRace();
                 float fov = d.Car.Camera.FOV;
                 d.Seconds(5);
