@@ -76,19 +76,23 @@ namespace Tests.ThunderCars
             Tap(Keys.Space);
         }
 
+        /// <summary>Weighs the given type alone on the obstacle and picks it anew.</summary>
+        public static void PickOnly(cObstaculo o, cObstaculo.cTipo tipo)
+        {
+            for (int t = 0; t <= (int)cObstaculo.cTipo.nada; t++)
+                o.CambiarProbabilidad((cObstaculo.cTipo)t, t == (int)tipo ? 1 : 0);
+            o.GenerarNuevoAleatorio(Vector3.Zero);
+        }
+
         /// <summary>
-        /// Weighs nada alone on every planet's obstacles and picks them anew, so that no obstacle
-        /// acts on the car; the game's own resets keep picking nada.
+        /// Leaves every planet's obstacles to pick nada alone, so that no obstacle acts on the car;
+        /// the game's own resets keep picking nada.
         /// </summary>
         public void ClearObstacles()
         {
             foreach (cPlanetaGenerico planeta in Get<List<cPlanetaGenerico>>(Logica, "ListaPlanetas"))
                 foreach (cObstaculo o in Get<List<cObstaculo>>(planeta, "listaObstaculos"))
-                {
-                    for (int t = 0; t <= (int)cObstaculo.cTipo.nada; t++)
-                        o.CambiarProbabilidad((cObstaculo.cTipo)t, t == (int)cObstaculo.cTipo.nada ? 1 : 0);
-                    o.GenerarNuevoAleatorio(Vector3.Zero);
-                }
+                    PickOnly(o, cObstaculo.cTipo.nada);
         }
 
         public string File(string name) { return Path.Combine(Data, "ThunderCarsContainer_0400", name); }

@@ -124,9 +124,7 @@ namespace Tests.ThunderCars
                 Assert.Equal(new HashSet<string> { "flechaVelocidad", "moneda", "nada" }, tipos);
 
                 cObstaculo uno = Driver.Get<List<cObstaculo>>(planetas[3], "listaObstaculos")[0];
-                for (int t = 0; t <= (int)cObstaculo.cTipo.nada; t++)
-                    uno.CambiarProbabilidad((cObstaculo.cTipo)t, t == (int)cObstaculo.cTipo.cono ? 1 : 0);
-                uno.GenerarNuevoAleatorio(Vector3.Zero);
+                Driver.PickOnly(uno, cObstaculo.cTipo.cono);
                 Assert.Equal(cObstaculo.cTipo.cono, Driver.Get<cObstaculo.cTipo>(uno, "tipo"));
                 uno.CambiarProbabilidad(cObstaculo.cTipo.cono, 0);
                 uno.GenerarNuevoAleatorio(Vector3.Zero);
