@@ -185,7 +185,9 @@ namespace Indie_Quanevel
         {
             return new Vector2(
                 (float)(Math.Cos(tumbler.Rotation) * (origLocation.X)
-                - Math.Sin(tumbler.Rotation) * (origLocation.Y))
+                - Math.Sin(tumbler.Rotation) * (origLocation.Y)),
+                (float)(Math.Sin(tumbler.Rotation) * (origLocation.X)
+                + Math.Cos(tumbler.Rotation) * (origLocation.Y))
                 );
         }
 

@@ -62,6 +62,7 @@ namespace Tests.IndieQuanevel
                 Assert.Equal(.3f, Play.Get<Body>(Play.Get<List<Platform>>(level, "platforms")[0], "body").Rotation, 2);
                 Vector2 goal = new Vector2(320 + 50 * (float)Math.Sin(.3), 240 - 50 * (float)Math.Cos(.3));
                 Assert.True(Vector2.Distance(goal, Play.Get<Goal>(level, "goal").Position) < 1);
+                Assert.True(Vector2.Distance(goal, new Vector2(320, 240) + level.RotateToSpace(new Vector2(0, -50))) < 1);
                 Assert.True(Vector2.Distance(mineStart, mine.Position) > 10);
 
                 float x = player.Position.X;

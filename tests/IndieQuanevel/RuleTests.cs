@@ -1,5 +1,6 @@
 using System;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using FarseerPhysics.Dynamics;
@@ -66,6 +67,38 @@ namespace Tests.IndieQuanevel
                 p.Run(2);
                 Assert.False(Play.Get<bool>(player, "onSurface"));
                 Assert.IsType<L1>(p.Top);
+            }
+        }
+
+        [Fact]
+        public void AScreenSwitchedTwiceOrReusedAddsItsNextScreenOnce()
+        {
+            using (Play p = new Play())
+            {
+                Screen title = p.Top;
+                Screen inst = new InstScreen();
+                title.SwitchScreens(inst);
+                title.SwitchScreens(inst);
+                p.Run(1);
+                Assert.Equal(new[] { inst }, p.Manager.screens);
+
+                p.Manager.AddScreen(title);
+                title.ExitScreen();
+                p.Run(1);
+                Assert.Equal(new[] { inst }, p.Manager.screens);
+            }
+        }
+
+        [Fact]
+        public void BackgroundMusicPlayedAgainStopsTheMusicBefore()
+        {
+            using (Play p = new Play())
+            {
+                SoundEffect music = p.Game.Content.Load<SoundEffect>("music");
+                p.Manager.PlayBackgroundMusic(music, true);
+                SoundEffectInstance first = Play.Get<SoundEffectInstance>(p.Manager, "backgroundMusicInstance");
+                p.Manager.PlayBackgroundMusic(music, true);
+                Assert.Equal(SoundState.Stopped, first.State);
             }
         }
 

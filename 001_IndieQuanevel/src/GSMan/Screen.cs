@@ -127,10 +127,10 @@ namespace Indie_Quanevel.GSMan
         //This function is used to enter a series of screens on top of a screen and remove the current screen on closing (in an animated fashion)
         public void SwitchScreens(Screen[] newScreens)
         {
-            // Each call adds another handler, so calling it twice switches and adds the new
-            // screens twice.
+            // The handler is taken off before it is added, so calling this twice switches once.
             screenState = ScreenState.Exiting;
             movingOntoScreens = newScreens;
+            onFinishedExiting -= new EventHandler(SwitchScreenFinishedTransitioning);
             onFinishedExiting += new EventHandler(SwitchScreenFinishedTransitioning);
         }
 
@@ -143,9 +143,10 @@ namespace Indie_Quanevel.GSMan
         //This function is used to exit from the current screen to the one below (in an animated fashion)
         public void ExitScreen()
         {
-            // Handlers added here are never unsubscribed, so a reused screen removes itself again
-            // on every later exit.
+            // Each finished handler takes itself off, so a reused screen acts only on its latest
+            // switch or exit.
             screenState = ScreenState.Exiting;
+            onFinishedExiting -= new EventHandler(ExitScreenFinishedTransitioning);
             onFinishedExiting += new EventHandler(ExitScreenFinishedTransitioning);
         }
 
@@ -154,6 +155,7 @@ namespace Indie_Quanevel.GSMan
         {
             // This screen is removed before the new screens are added, so they go on whatever is
             // beneath it.
+            onFinishedExiting -= new EventHandler(SwitchScreenFinishedTransitioning);
             manager.RemoveScreen(this);
             for (int i = 0; i < movingOntoScreens.Length; i++)
             {
@@ -163,6 +165,7 @@ namespace Indie_Quanevel.GSMan
 
         //Finish exiting the screen
         private void ExitScreenFinishedTransitioning(object sender, EventArgs e){
+            onFinishedExiting -= new EventHandler(ExitScreenFinishedTransitioning);
             manager.RemoveScreen(this);
         }
 

@@ -94,7 +94,8 @@ namespace Indie_Quanevel.GSMan
             backgroundMusicLoops = loop;
             backgroundMusic = song;
 
-            // A fresh instance each call; any earlier instance is not stopped here.
+            // A fresh instance each call; the earlier one is stopped first.
+            StopBackgroundMusic();
             backgroundMusicInstance = song.CreateInstance();
 
             if (backgroundMusicLoops)
