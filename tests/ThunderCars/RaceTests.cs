@@ -95,9 +95,17 @@ namespace Tests.ThunderCars
         {
             using (Driver d = new Driver())
             {
+                d.ClearObstacles();
                 d.StartRace();
                 d.Seconds(2);
                 List<cObstaculo> o = Obstacles(d, 0);
+                // A wall and a mine ahead of the car stay on the track.
+                Driver.PickOnly(o[5], cObstaculo.cTipo.muro);
+                Driver.PickOnly(o[6], cObstaculo.cTipo.mina);
+                d.Run(1);
+                Assert.Equal(Vector3.Zero, Driver.Get<Vector3>(o[5], "offsetPorDestruccion"));
+                Assert.Equal(Vector3.Zero, Driver.Get<Vector3>(o[6], "offsetPorDestruccion"));
+
                 Driver.Set(d.Car, "cantidadFuel", 50f);
                 float score = d.Base.PuntuacionActual;
                 Hit(d, o[0], cObstaculo.cTipo.moneda);
@@ -126,6 +134,13 @@ namespace Tests.ThunderCars
                 Driver.Set(d.Car, "cantidadFuel", 50f);
                 Hit(d, o[0], cObstaculo.cTipo.moneda);
                 Assert.Equal(50f, d.Car.CantidadFuel);
+
+                Hit(d, o[5], cObstaculo.cTipo.muro);
+                Assert.True(d.Base.SonidoGolpeMuro.IsPlaying);
+                // The mine is gone once it has gone off.
+                Hit(d, o[6], cObstaculo.cTipo.mina);
+                Assert.True(d.Base.SonidoExplosionMina.IsPlaying);
+                Assert.True(Driver.Get<Vector3>(o[6], "offsetPorDestruccion").Length() > 1000);
             }
         }
 

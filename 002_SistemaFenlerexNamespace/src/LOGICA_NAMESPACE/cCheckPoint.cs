@@ -33,7 +33,8 @@ namespace LOGICA_NAMESPACE
             DistanciaParaColision = 0.5f;
 
             Position = 1.05f * Vector3.UnitY;
-            Rotation = MathHelper.ToRadians(rotXOffset) * Vector3.UnitX;
+            Rotation = MathHelper.ToRadians(rotZOffset) * Vector3.UnitZ +
+                MathHelper.ToRadians(rotXOffset) * Vector3.UnitX;
         }
 
         /// <summary>

@@ -198,13 +198,11 @@ namespace LOGICA_NAMESPACE
                     tipoRender = cTipoRender.normal;
                     DistanciaParaColision = 0.035f;
                      Position = (1 + 0.001f*splineGolpeRecibido.GetActualPoint().Y) * Vector3.UnitY;
-                     Destruir();
                 break;
                 case cTipo.mina:
                     tipoRender = cTipoRender.normal;
                     DistanciaParaColision = 0.03f;
                     Position = 0.993f * Vector3.UnitY;
-                    Destruir();
                 break;
                 case cTipo.cono:
                     tipoRender = cTipoRender.normal;
@@ -296,10 +294,13 @@ namespace LOGICA_NAMESPACE
                             QuitarBoost();
                             dBaseExtendida.SonidoGolpeMuro.Play();
                         break;
+                        // The mine is gone once it has gone off, until Reset or
+                        // GenerarNuevoAleatorio clears the offset.
                         case cTipo.mina:
                             c.Explotar();
                             QuitarBoost();
                             dBaseExtendida.SonidoExplosionMina.Play();
+                            Destruir();
                         break;
                         case cTipo.cono:
                             RecibirGolpe();

@@ -159,6 +159,12 @@ namespace LOGICA_NAMESPACE
             // reports zero.
             this.temporizadorActivo.ActualTime = 1;
 
+            //Para que no haya solapamientes.
+            for (int i = 0; i < listaSonidosOnomatopeyas.Count; i++)
+            {
+                listaSonidosOnomatopeyas[i].Stop();
+            }
+
             switch (this.tipo)
             {
                 // These types play the sound that shares their own index.
@@ -237,12 +243,6 @@ namespace LOGICA_NAMESPACE
             }
 
             this.temporizadorActivo.Update();
-
-            //Para que no haya solapamientes.
-            for (int i = 0; i < listaSonidosOnomatopeyas.Count; i++)
-            {
-                listaSonidosOnomatopeyas[i].Stop();
-            }
         }
 
         /// <summary>

@@ -1825,8 +1825,9 @@ namespace SistemaFenlerexNamespace
           	//***************************************************************
         	public override void DeleteSaveGameAllData() {
 
-			// Reseteamos kilometros recorridos
+			// Reseteamos kilometros recorridos y el récord
 			dBaseExtendida.NumKilometrosRecorridosDesdeElPrincipio = 0;
+			dBaseExtendida.PuntuacionMaxima = 0;
 
 			// Guardamos después de resetear
 			SaveSaveGamesInDisk ();

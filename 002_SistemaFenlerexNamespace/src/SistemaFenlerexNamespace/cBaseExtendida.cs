@@ -213,8 +213,7 @@ namespace SistemaFenlerexNamespace
             SonidoMotorTurboA = new cSound(this, "SonidoMotorTurboA", true);
             SonidoMotorTurboB = new cSound(this, "SonidoMotorTurboB", true);
             SonidoMotorParado = new cSound(this, "SonidoMotorParado", true);
-            // This sound is built from the same asset name as SonidoMotorParado.
-            SonidoMotorMovimiento = new cSound(this, "SonidoMotorParado", true);
+            SonidoMotorMovimiento = new cSound(this, "SonidoMotorMovimiento", true);
             SonidoSuperSalto = new cSound(this, "SonidoSuperSalto", true);
             SonidoBarraATope = new cSound(this, "SonidoBarraATope", true);
             SonidoMoneda = new cSound(this, "SonidoMoneda", true);

@@ -16,8 +16,8 @@ namespace SistemaFenlerexNamespace
         public const float INFINITE_TIME_VARIATION = 999999;
         private static BasicEffect basicEffect = null;
         /// <summary>
-        /// Static and shared by every light. Each constructor writes the same values into it, so
-        /// all instances blend the same way.
+        /// Static and shared by every light. The first light writes its values, before any light
+        /// binds it to the device, so all instances blend the same way.
         /// </summary>
         private static BlendState blendState = new BlendState();
 
@@ -41,18 +41,17 @@ namespace SistemaFenlerexNamespace
         {
             this.dBaseExtendida = dBaseExtendida;
 
-            // Source factor is Zero and destination factor is SourceColor, so the result is
-            // destination × source colour. The sprite tints or darkens what is already drawn and
-            // never adds light. For example, a texel of 0.5 halves the pixel under it.
-            blendState.AlphaSourceBlend = Blend.Zero;
-            blendState.ColorSourceBlend = blendState.AlphaSourceBlend;
-            blendState.AlphaDestinationBlend = Blend.SourceColor;
-            blendState.ColorDestinationBlend = blendState.AlphaDestinationBlend;
-
             // A single BasicEffect shared by all lights, created by the first instance. Generate
             // overwrites its matrices before every draw.
             if (basicEffect == null)
             {
+                // Source factor is Zero and destination factor is SourceColor, so the result is
+                // destination × source colour. The sprite tints or darkens what is already drawn and
+                // never adds light. For example, a texel of 0.5 halves the pixel under it.
+                blendState.AlphaSourceBlend = Blend.Zero;
+                blendState.ColorSourceBlend = blendState.AlphaSourceBlend;
+                blendState.AlphaDestinationBlend = Blend.SourceColor;
+                blendState.ColorDestinationBlend = blendState.AlphaDestinationBlend;
                 basicEffect = new BasicEffect(this.dBase.Game.GraphicsDevice);
                 basicEffect.TextureEnabled = true;
                 basicEffect.VertexColorEnabled = false;

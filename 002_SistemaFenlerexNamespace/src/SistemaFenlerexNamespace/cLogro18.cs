@@ -32,7 +32,7 @@ namespace SistemaFenlerexNamespace
                     Descripcion = "Completa 9 fases del mundo 1 en min movimientos";
                     break;		
                 case cPrefijo.cTipoIdioma.FRANCES:
-                    Descripcion = "Completa 9 fases de mundo 1 en min movimientos";
+                    Descripcion = "Fini 9 niveaux du monde 1 avec un min de mouvements";
                     break;		
             }
         }

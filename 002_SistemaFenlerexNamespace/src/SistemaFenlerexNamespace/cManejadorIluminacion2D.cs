@@ -85,9 +85,8 @@ namespace SistemaFenlerexNamespace
         public void ActivarLuz(cPlano3D planoAsociado, Vector2 sca1, Vector2 sca2, Vector2 offset, Color color, string tipo, float intensityA, float intensityB, float timeVariation, float speed, bool detras)
         {
             int numLucesDinamicasActivadas = dinamic_listaLucesActivadas.Count;
-            // With 60 slots this throws once 59 lights are active, so at most 59 can ever be
-            // activated.
-            if (numLucesDinamicasActivadas + 1 >= MAX_LUCES)
+            // Throws once all 60 slots are active.
+            if (numLucesDinamicasActivadas >= MAX_LUCES)
             {
                 throw new Exception("MAX_LUCES es " + MAX_LUCES + " > " + numLucesDinamicasActivadas);
             }
