@@ -1,6 +1,6 @@
 // Stand-in for Farseer Physics' FarseerPhysics.Common (Vertices, PolygonTools) and
-// FarseerPhysics.Collision.Shapes (PolygonShape) as far as 001_IndieQuanevel calls them, wrapping
-// the same Aether.Physics2D types, plus FarseerPhysics.Common.Decomposition, which 001 only
+// FarseerPhysics.Collision.Shapes (PolygonShape) as far as IndieQuanevel calls them, wrapping
+// the same Aether.Physics2D types, plus FarseerPhysics.Common.Decomposition, which IndieQuanevel only
 // imports.
 using FarseerPhysics.Common;
 using AC = nkast.Aether.Physics2D.Common;

@@ -1,5 +1,5 @@
 // Stand-in for Farseer Physics' FarseerPhysics.Dynamics (with .Contacts and .Joints): the World,
-// Body, Fixture and RevoluteJoint members that 001_IndieQuanevel calls, each one a thin wrapper
+// Body, Fixture and RevoluteJoint members that IndieQuanevel calls, each one a thin wrapper
 // that hands the work on to the same object of Aether.Physics2D (nkast.Aether.Physics2D).
 using System.Collections.Generic;
 using Microsoft.Xna.Framework;

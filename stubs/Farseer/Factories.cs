@@ -1,5 +1,5 @@
 // Stand-in for Farseer Physics' FarseerPhysics.Factories (BodyFactory, FixtureFactory,
-// JointFactory) as far as 001_IndieQuanevel calls them. The bodies, fixtures and joints are made
+// JointFactory) as far as IndieQuanevel calls them. The bodies, fixtures and joints are made
 // by Aether.Physics2D and wrapped in the FarseerPhysics.Dynamics stand-ins.
 using Microsoft.Xna.Framework;
 using FarseerPhysics.Dynamics;
