@@ -62,7 +62,7 @@ namespace Indie_Quanevel
 
 			// Every screen draws into this fixed game-size target. Draw then stretches it onto the
 			// back buffer using viewScale and viewOffset.
-			RenderTarget2D renderTarget = new RenderTarget2D(
+			renTarget = new RenderTarget2D(
 				GraphicsDevice,
 				GameSettings.gameWidth,
 				GameSettings.gameHeight,
@@ -71,7 +71,6 @@ namespace Indie_Quanevel
 				DepthFormat.None,
 				0,
 				RenderTargetUsage.PreserveContents);
-			renTarget = renderTarget;
 			
             base.Initialize();
         }

@@ -111,8 +111,8 @@ namespace Indie_Quanevel
 
         public override void Update(GameTime gameTime)
         {
-            // The clock keeps running after the goal is reached, while the end panel is open,
-            // since this level still updates.
+            // The clock stops once the goal is reached: the end panel then blocks this level's
+            // updates.
             levelTime += gameTime.ElapsedGameTime;
             player.Update(gameTime);
 
@@ -161,13 +161,9 @@ namespace Indie_Quanevel
             platforms.Add(new Platform(world, topLeft, bottomRight, spinSpeed));
         }
 
-        /// <summary>
-        /// Parameters are passed in the order left, top, bottom, right, so the second corner is
-        /// (bottom, right).
-        /// </summary>
-        public void AddPlatform(int left, int top, int bottom, int right)
+        public void AddPlatform(int left, int top, int right, int bottom)
         {
-            platforms.Add(new Platform(world, new Vector2(left, top), new Vector2(bottom, right), spinSpeed));
+            platforms.Add(new Platform(world, new Vector2(left, top), new Vector2(right, bottom), spinSpeed));
         }
 
         public void AddRollingMine(Vector2 position)
