@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Tests.IndieQuanevel
 {
-    /// <summary>The rules the jobs rest on.</summary>
+    /// <summary>The rules that play rests on.</summary>
     public class RuleTests
     {
         [Fact]

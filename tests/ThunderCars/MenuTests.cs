@@ -17,7 +17,7 @@ namespace Tests.ThunderCars
                 Assert.Equal(1280, d.Game.GraphicsDevice.PresentationParameters.BackBufferWidth);
                 Assert.Equal(720, d.Game.GraphicsDevice.PresentationParameters.BackBufferHeight);
                 Assert.Equal("menuMundo", d.State);
-                Assert.Equal(1f, ((cFondo)Driver.Get<List<cFondoAnimado>>(d.Tc, "listaFondosMenuBase")[0]).Fading);
+                Assert.Equal(1f, Driver.Get<List<cFondoAnimado>>(d.Tc, "listaFondosMenuBase")[0].Fading);
                 Assert.Equal(0f, Driver.Get<cFondo>(d.Tc, "fondoIniciandoNadaMasCargar").Fading);
                 Assert.Equal(1f, d.Base.Common.fondoPressStart.Fading);
                 Assert.True(Driver.Get<cSound>(d.Tc, "musicaMenu").IsPlaying);

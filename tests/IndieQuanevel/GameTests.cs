@@ -10,8 +10,8 @@ using Xunit;
 
 namespace Tests.IndieQuanevel
 {
-    /// <summary>The jobs of issue 2, each played through Game1 as a player would.</summary>
-    public class JobTests
+    /// <summary>What the platformer does, each played through Game1 as a player would.</summary>
+    public class GameTests
     {
         [Fact]
         public void StartShowsTheTitleWithAPromptOnEvenSecondsAndLoopsTheMusic()
