@@ -279,35 +279,25 @@ namespace SistemaFenlerexNamespace
 			// which is not sorted by score, so any ordering is left to the score table.
 			int leaderboardId = 0;
 			
-			SpynDoctor.TopScoreEntry entry = new SpynDoctor.TopScoreEntry("RacerAlpha", 35001 );
-			mScores.addEntry ( leaderboardId, entry, mSyncManager);
+			mScores.addEntry ( leaderboardId, new SpynDoctor.TopScoreEntry("RacerAlpha", 35001 ), mSyncManager);
 			
-			SpynDoctor.TopScoreEntry entry1 = new SpynDoctor.TopScoreEntry("RacerBravo", 34500);
-			mScores.addEntry ( leaderboardId, entry1, mSyncManager);
+			mScores.addEntry ( leaderboardId, new SpynDoctor.TopScoreEntry("RacerBravo", 34500), mSyncManager);
 			
-			SpynDoctor.TopScoreEntry entry2 = new SpynDoctor.TopScoreEntry("RacerCharlie", 46430);
-			mScores.addEntry ( leaderboardId, entry2, mSyncManager);
+			mScores.addEntry ( leaderboardId, new SpynDoctor.TopScoreEntry("RacerCharlie", 46430), mSyncManager);
 			
-			SpynDoctor.TopScoreEntry entry3 = new SpynDoctor.TopScoreEntry("RacerDelta", 43347 );
-			mScores.addEntry ( leaderboardId, entry3, mSyncManager);
+			mScores.addEntry ( leaderboardId, new SpynDoctor.TopScoreEntry("RacerDelta", 43347 ), mSyncManager);
 			
-			SpynDoctor.TopScoreEntry entry4 = new SpynDoctor.TopScoreEntry("RacerEcho", 25436);
-			mScores.addEntry ( leaderboardId, entry4 , mSyncManager);
+			mScores.addEntry ( leaderboardId, new SpynDoctor.TopScoreEntry("RacerEcho", 25436), mSyncManager);
 			
-			SpynDoctor.TopScoreEntry entry5 = new SpynDoctor.TopScoreEntry("RacerFoxtrot", 14345);
-			mScores.addEntry ( leaderboardId, entry5, mSyncManager);
+			mScores.addEntry ( leaderboardId, new SpynDoctor.TopScoreEntry("RacerFoxtrot", 14345), mSyncManager);
 			
-			SpynDoctor.TopScoreEntry entry6 = new SpynDoctor.TopScoreEntry("RacerGolf", 11433);
-			mScores.addEntry ( leaderboardId, entry6, mSyncManager);
+			mScores.addEntry ( leaderboardId, new SpynDoctor.TopScoreEntry("RacerGolf", 11433), mSyncManager);
 			
-			SpynDoctor.TopScoreEntry entry7 = new SpynDoctor.TopScoreEntry("RacerHotel", 9430);
-			mScores.addEntry ( leaderboardId, entry7, mSyncManager);
+			mScores.addEntry ( leaderboardId, new SpynDoctor.TopScoreEntry("RacerHotel", 9430), mSyncManager);
 			
-			SpynDoctor.TopScoreEntry entry8 = new SpynDoctor.TopScoreEntry("RacerIndia", 8744 );
-			mScores.addEntry ( leaderboardId, entry8, mSyncManager);
+			mScores.addEntry ( leaderboardId, new SpynDoctor.TopScoreEntry("RacerIndia", 8744 ), mSyncManager);
 			
-			SpynDoctor.TopScoreEntry entry9 = new SpynDoctor.TopScoreEntry("RacerJuliet", 2444);
-			mScores.addEntry ( leaderboardId, entry9 , mSyncManager);
+			mScores.addEntry ( leaderboardId, new SpynDoctor.TopScoreEntry("RacerJuliet", 2444), mSyncManager);
 
 		}
 	
@@ -485,20 +475,20 @@ namespace SistemaFenlerexNamespace
 			// Menu input is taken only once the menu background is fully visible and the loading
 			// cover has fully cleared. This runs before GestionarVisualizacionMenuMundo in the
 			// same frame, so it sees the scroll value left from the previous frame.
-			if (((cFondo)listaFondosMenuBase [0]).Fading >= 1 && fondoIniciandoNadaMasCargar.Fading <= 0) {
+			if (listaFondosMenuBase [0].Fading >= 1 && fondoIniciandoNadaMasCargar.Fading <= 0) {
 
-                bool accionDeComprar = false;
+                bool accionDeJugar = false;
 
 				// Pasar a juego
 				if (botonPlayInvisible.GetPressed () == true && GetMundoActual ().MundoJugable) {
 
-						accionDeComprar = true;
+						accionDeJugar = true;
 
                 }
-                    // Hay accion de comprar?
-				if (accionDeComprar == true &&
+                    // Hay accion de jugar?
+				if (accionDeJugar == true &&
 					desplazamientoQueQuedaParaPosicionObjetivoMenu == 0 &&
-					((cFondo)dBase.Common.fondoPressStart).Fading <= 0 &&
+					dBase.Common.fondoPressStart.Fading <= 0 &&
 					botonPlayInvisible.GetPressed () == true && ProfileManagerActivado == false) {
 					
 					// All the conditions above must hold at once: play pressed on a playable
@@ -675,15 +665,15 @@ namespace SistemaFenlerexNamespace
 			textoPausa.relativeTo = cRelative.Izquierda;
 			textoPausa.Fading = 0;
 				
-			fondoPausa = new cFondo (dBase, "fondoPausa", new Vector2 (512, -384), new Vector2 (1024, 768), cPrefijo.cTipoPrefijo.Idioma);
+			fondoPausa = new cFondo (dBase, "fondoPausa", new Vector2 (512, -384), new Vector2 (cBase.ANCHO_PANTALLA, cBase.ALTO_PANTALLA), cPrefijo.cTipoPrefijo.Idioma);
 			fondoPausa.Fading = 0;
 
 
 			// Todo negro
-			fondoIniciando = new cFondo (dBase, "fondoIniciando", new Vector2 (512, -384), new Vector2 (1024, 768), cPrefijo.cTipoPrefijo.Comun);
+			fondoIniciando = new cFondo (dBase, "fondoIniciando", new Vector2 (512, -384), new Vector2 (cBase.ANCHO_PANTALLA, cBase.ALTO_PANTALLA), cPrefijo.cTipoPrefijo.Comun);
 
 			// Cielo
-			fondoIniciandoNadaMasCargar = new cFondo (dBase, "fondoIniciando", new Vector2 (512, -384), new Vector2 (1024, 768), cPrefijo.cTipoPrefijo.Comun);
+			fondoIniciandoNadaMasCargar = new cFondo (dBase, "fondoIniciando", new Vector2 (512, -384), new Vector2 (cBase.ANCHO_PANTALLA, cBase.ALTO_PANTALLA), cPrefijo.cTipoPrefijo.Comun);
 
 			// RESUMEN LLAMA 
 
@@ -691,9 +681,9 @@ namespace SistemaFenlerexNamespace
 
 			// The summary starts 1024 units away from its resting place, with one cloud above the
 			// screen and the other below it, so both stay out of view until the offset shrinks.
-			fondoResumenNube1 = new cFondo (dBase, "fondoResumenNube1", new Vector2 (512, -384 + offsetResumen), new Vector2 (1024, 768), cPrefijo.cTipoPrefijo.Comun);
+			fondoResumenNube1 = new cFondo (dBase, "fondoResumenNube1", new Vector2 (512, -384 + offsetResumen), new Vector2 (cBase.ANCHO_PANTALLA, cBase.ALTO_PANTALLA), cPrefijo.cTipoPrefijo.Comun);
 			
-						fondoResumenNube2 = new cFondo (dBase, "fondoResumenNube2", new Vector2 (512, -384 - offsetResumen), new Vector2 (1024, 768), cPrefijo.cTipoPrefijo.Zoom);
+						fondoResumenNube2 = new cFondo (dBase, "fondoResumenNube2", new Vector2 (512, -384 - offsetResumen), new Vector2 (cBase.ANCHO_PANTALLA, cBase.ALTO_PANTALLA), cPrefijo.cTipoPrefijo.Zoom);
 
 			contenedorTextoResumenA = new cTexto2D (dBase);
 			contenedorTextoResumenA.Size = 40;
@@ -753,16 +743,16 @@ namespace SistemaFenlerexNamespace
 		private void  LoadMenu(){
 
 			// Cargar fondos completos
-			for (int i = 0; i < 1 /*num mundos */; i++) {
+			for (int i = 0; i < cBaseExtendida.NUM_MUNDOS_REALES; i++) {
 
 				// The loop makes one pass, so exactly one base layer and one cloud layer exist;
 				// the menu code reads element 0 of the base list directly.
-				listaFondosMenuBase.Add(new cFondoAnimado(dBase, "fondoMenuBase", new Vector2 (512, -384), new Vector2 (1024, 768), 1, cPrefijo.cTipoPrefijo.Zoom, true));	
-				listaFondosMenuNubes.Add(new cFondo(dBase, "fondoMenuNubes", new Vector2 (512, -384), new Vector2 (1024, 768), cPrefijo.cTipoPrefijo.Zoom));
+				listaFondosMenuBase.Add(new cFondoAnimado(dBase, "fondoMenuBase", new Vector2 (512, -384), new Vector2 (cBase.ANCHO_PANTALLA, cBase.ALTO_PANTALLA), 1, cPrefijo.cTipoPrefijo.Zoom, true));	
+				listaFondosMenuNubes.Add(new cFondo(dBase, "fondoMenuNubes", new Vector2 (512, -384), new Vector2 (cBase.ANCHO_PANTALLA, cBase.ALTO_PANTALLA), cPrefijo.cTipoPrefijo.Zoom));
 
 			}
 
-			fondoMenuSuperior = new cFondo (dBase, "fondoMenuSuperior", new Vector2 (512, -384), new Vector2 (1024, 768), cPrefijo.cTipoPrefijo.Zoom);
+			fondoMenuSuperior = new cFondo (dBase, "fondoMenuSuperior", new Vector2 (512, -384), new Vector2 (cBase.ANCHO_PANTALLA, cBase.ALTO_PANTALLA), cPrefijo.cTipoPrefijo.Zoom);
 
 
 		
@@ -1494,7 +1484,7 @@ namespace SistemaFenlerexNamespace
 			// Nothing in the menu is drawn until the base layer has some opacity. Layer order is
 			// base, invisible play button, world backgrounds, clouds, record, top frame and then
 			// overlays, with the loading cover last so it hides everything else.
-			if (((cFondo)listaFondosMenuBase [0]).Fading > 0) {
+			if (listaFondosMenuBase [0].Fading > 0) {
 
 				for (int i = 0	; i < listaFondosMenuBase.Count; i++) {
 					listaFondosMenuBase [i].Draw ();
