@@ -180,7 +180,7 @@ namespace LOGICA_NAMESPACE
             splineReboteCoche.AddPoint(Vector3.Zero, true);
 
             //-----------------------------------------------------
-            for (int i = 0; i < 13; i++)
+            for (int i = 0; i < cBaseExtendida.NUM_PLANETAS; i++)
             {
                 listaContadoresMovimientoPorPlaneta.Add(0);
             }
@@ -729,7 +729,7 @@ namespace LOGICA_NAMESPACE
         private void GestionarPosicion(List<cPlanetaGenerico> ListaPlanetas)
         {
             //-----------------------------------------
-            bool se = false;
+            bool cambioDePlaneta = false;
 
             //-----------------------------------------
             if (dBaseExtendida.Input.GetButtonPressedAS(cPad.iddle) && (dBaseExtendida.ContadorMegaBoostActual >= 100))
@@ -750,7 +750,7 @@ namespace LOGICA_NAMESPACE
                    && (IndicePlanetaActual < ListaPlanetas.Count - 1))
                 {
                     IndicePlanetaActual++;
-                    se = true;
+                    cambioDePlaneta = true;
 
                     dBaseExtendida.SonidoSuperSalto.Play();
                 }
@@ -769,7 +769,7 @@ namespace LOGICA_NAMESPACE
             }
 
             //-----------------------------------------
-            if (se)
+            if (cambioDePlaneta)
             {
                 RecalcularSplineCambioDePlaneta(ListaPlanetas);
             }
@@ -811,9 +811,9 @@ namespace LOGICA_NAMESPACE
             if (!saltar)
             {
                 gravedadActual += 0.0001f * dBaseExtendida.LastMilliseconds;
-                if (gravedadActual >= 0.5f)
+                if (gravedadActual >= cBaseExtendida.GRAVEDAD_MAXIMA_PERSONAJE)
                 {
-                    gravedadActual = 0.5f;
+                    gravedadActual = cBaseExtendida.GRAVEDAD_MAXIMA_PERSONAJE;
                 }
 
                 AlturaActual -= gravedadActual * dBaseExtendida.LastMilliseconds;
@@ -837,8 +837,7 @@ namespace LOGICA_NAMESPACE
 
             if (!splineExplosion.EndState)
             {
-                Vector3 p =  splineExplosion.GetActualPoint();
-                AlturaActual = p.Y;
+                AlturaActual = splineExplosion.GetActualPoint().Y;
             }
         }
 
@@ -1053,10 +1052,10 @@ namespace LOGICA_NAMESPACE
 
             if (TurboActivado)
             {
-                return multiplicadorAceleracionTurbo * 0.0001f; 
+                return multiplicadorAceleracionTurbo * cBaseExtendida.ACELERACION_PERSONAJE; 
             }
 
-            return 0.0001f;
+            return cBaseExtendida.ACELERACION_PERSONAJE;
         }
 
         //------------------------------------------------------
@@ -1074,10 +1073,10 @@ namespace LOGICA_NAMESPACE
 
             if (TurboActivado)
             {
-                return MultiplicadorVelocidadTurbo * 0.8f ;
+                return MultiplicadorVelocidadTurbo * cBaseExtendida.VELOCIDAD_MAXIMA_ABSOLUTA_PERSONAJE ;
             }
 
-            return 0.8f;
+            return cBaseExtendida.VELOCIDAD_MAXIMA_ABSOLUTA_PERSONAJE;
         }
 
         //------------------------------------------------------
@@ -1085,7 +1084,7 @@ namespace LOGICA_NAMESPACE
         {
             if ((!EsUnaIA) && (detener))
             {
-                VelocidadMovimientoActual -= 0.001f * dBase.LastMilliseconds;
+                VelocidadMovimientoActual -= cBaseExtendida.DECELERACION_PERSONAJE * dBase.LastMilliseconds;
                 if (VelocidadMovimientoActual <= 0)
                 {
                     VelocidadMovimientoActual = 0;
