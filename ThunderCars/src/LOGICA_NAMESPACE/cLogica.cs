@@ -79,7 +79,7 @@ namespace LOGICA_NAMESPACE
             ListaCochesActivos[0].Camera.ViewportPosition = new Vector2(0, 0);
             // The viewport scale is the full 1024x768 screen, so the single camera covers the
             // whole display.
-            ListaCochesActivos[0].Camera.ViewportScale = new Vector2(1024, 768);
+            ListaCochesActivos[0].Camera.ViewportScale = new Vector2(cBase.ANCHO_PANTALLA, cBase.ALTO_PANTALLA);
 
             ListaCochesActivos[0].EsUnaIA = false;
         }
@@ -325,7 +325,7 @@ namespace LOGICA_NAMESPACE
                 dBaseExtendida.ListaRectasFondoMoneda[i].setAB2D(new Vector2(512f, -384f), new Vector2(100, -150));
             }
 
-            dBaseExtendida.FondoExplicativo = new cFondo(dBaseExtendida, "fondoExplicativo", new Vector2(512, -384), new Vector2(1024, 768), cPrefijo.cTipoPrefijo.bothPrefix);
+            dBaseExtendida.FondoExplicativo = new cFondo(dBaseExtendida, "fondoExplicativo", new Vector2(512, -384), new Vector2(cBase.ANCHO_PANTALLA, cBase.ALTO_PANTALLA), cPrefijo.cTipoPrefijo.bothPrefix);
             dBaseExtendida.FondoExplicativo.fixedResolution = true;
 
 
@@ -357,9 +357,9 @@ namespace LOGICA_NAMESPACE
             dBaseExtendida.FondoMultiplicador.fixedResolution = true;
             dBaseExtendida.FondoMultiplicador.Fading = 0f;
 
-            fondoHud = new cFondo(dBaseExtendida, "fondoHud", new Vector2(512, -384), new Vector2(1024, 768), cPrefijo.cTipoPrefijo.bothPrefix);
+            fondoHud = new cFondo(dBaseExtendida, "fondoHud", new Vector2(512, -384), new Vector2(cBase.ANCHO_PANTALLA, cBase.ALTO_PANTALLA), cPrefijo.cTipoPrefijo.bothPrefix);
             fondoHud.fixedResolution = true;
-            fondoRuidoJuego = new cFondo(dBaseExtendida, "ruido", new Vector2(512, -384), new Vector2(1024, 768), cPrefijo.cTipoPrefijo.bothPrefix);
+            fondoRuidoJuego = new cFondo(dBaseExtendida, "ruido", new Vector2(512, -384), new Vector2(cBase.ANCHO_PANTALLA, cBase.ALTO_PANTALLA), cPrefijo.cTipoPrefijo.bothPrefix);
             fondoRuidoJuego.Fading = 0.05f;
             fondoRuidoJuego.fixedResolution = true;
         }

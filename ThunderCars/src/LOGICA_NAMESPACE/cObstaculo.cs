@@ -151,14 +151,14 @@ namespace LOGICA_NAMESPACE
 
             SetModeloDirectamente(listaModelos[(int)tipo]);
 
-            float offsetMin = 0;
-            float offsetMax = 9;
+            float offsetMin = cBaseExtendida.GRADO_OFFSET_LATERAL_MINIMO_OBSTACULOS;
+            float offsetMax = offsetMin + cBaseExtendida.GRADO_OFFSET_LATERAL_EXTRA_OBSTACULOS;
             // Random tilt of 0–9 degrees on X, with either sign at equal odds.
-            float temp = offsetMin + (offsetMax - offsetMin) * (float)dBase.Random.NextDouble();
+            float offset = offsetMin + (offsetMax - offsetMin) * (float)dBase.Random.NextDouble();
             if (dBase.Random.Next(0, 100) < 50)
-                rotXOffset = temp;
+                rotXOffset = offset;
             else
-                rotXOffset = -temp;
+                rotXOffset = -offset;
 
             Scale = 0.012f * new Vector3(1, 1, 1);
 

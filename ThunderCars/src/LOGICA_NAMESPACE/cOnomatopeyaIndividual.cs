@@ -103,8 +103,7 @@ namespace LOGICA_NAMESPACE
         {
             // For example, name "go" loads the texture "Textures/onomatopeyas/onomatopeya_go" and
             // a cSound named "go".
-            string a = "Textures/onomatopeyas/onomatopeya_";
-            listaTexturasOnomatopeyas.Add(dBase.Game.Content.Load<Texture2D>(a + name));
+            listaTexturasOnomatopeyas.Add(dBase.Game.Content.Load<Texture2D>("Textures/onomatopeyas/onomatopeya_" + name));
             listaSonidosOnomatopeyas.Add(new cSound(dBase, name, false));
         }
 
@@ -112,8 +111,7 @@ namespace LOGICA_NAMESPACE
         {
             // Next(0, 6) returns 0 to 5, so each of the 25, 10 and 15 point sounds comes up with
             // chance 2 in 6.
-            int random = dBase.Random.Next(0, 6);
-            switch (random)
+            switch (dBase.Random.Next(0, 6))
             {
                 case 0:
                     listaSonidosOnomatopeyas[(int)cTipo.o_25Puntos].Play();

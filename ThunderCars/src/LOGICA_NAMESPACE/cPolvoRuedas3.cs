@@ -17,16 +17,12 @@ namespace LOGICA_NAMESPACE
             settings.TextureName = dBase.GamePrefix + "Texturas/Particulas/polvo";
             settings.MaxParticles = 130;
 
-            Color color;
-
-            color = Color.GreenYellow;
-
-            Vector3 c = color.ToVector3();
+            Vector3 c = Color.GreenYellow.ToVector3();
 
             // Min and max use the same colour, so every particle is GreenYellow at half alpha with
             // no colour variation.
-            settings.MinColor = new Color((float)c.X, (float)c.Y, (float)c.Z, 0.5f);
-            settings.MaxColor = new Color((float)c.X, (float)c.Y, (float)c.Z, 0.5f);
+            settings.MinColor = new Color(c.X, c.Y, c.Z, 0.5f);
+            settings.MaxColor = new Color(c.X, c.Y, c.Z, 0.5f);
 
             // The duration is drawn once, when the settings are set up. It lands between 1 and 2
             // seconds and applies to the whole system, not to each particle.
