@@ -417,10 +417,10 @@ namespace SistemaFenlerexNamespace
             LoadTextureInDictionaryDirectConRutaConcreta(rutaConPrefijo, name);
         }
 
-        private void LoadTexturaDeNivel(int i, string name)
+        private void LoadTexturaDeNivel(int numMundo, string name)
         {
-            string nameConSufix = "" + "n" + i.ToString() + "_" + name;
-            string rutaConPrefijo = GamePrefix + "Texturas/Niveles/" + i.ToString() + "/";
+            string nameConSufix = "" + "n" + numMundo.ToString() + "_" + name;
+            string rutaConPrefijo = GamePrefix + "Texturas/Niveles/" + numMundo.ToString() + "/";
             LoadTextureInDictionaryDirectConRutaConcreta(rutaConPrefijo, nameConSufix);
         }
 
@@ -515,7 +515,7 @@ namespace SistemaFenlerexNamespace
             LoadTextureInDictionaryFromSpritesheet(SpriteSheetOtros, "negro");
             LoadTextureInDictionaryFromSpritesheet(SpriteSheetOtros, "blanco");
 
-            for (int i = 1; i <= 9; i++)
+            for (int i = 1; i <= cManejadorIluminacion2D.NUM_LIGTH_TYPES; i++)
             {
                 LoadTextureInDictionaryFromSpritesheet(SpriteSheetOtros, "luz_" + i.ToString());
             }

@@ -16,12 +16,11 @@ namespace SistemaFenlerexNamespace
         {
             if (basicEffect == null)
             {
-                BasicEffect r = new BasicEffect(dBase.Game.GraphicsDevice);
-                r.TextureEnabled = true;                
+                basicEffect = new BasicEffect(dBase.Game.GraphicsDevice);
+                basicEffect.TextureEnabled = true;                
                 // With vertex colour on the texture showed opaque across the plane, so it stays
                 // off.
-                r.VertexColorEnabled = false;// Teniendo esto a true, me aparece por el plano de forma opaca
-                basicEffect = r;
+                basicEffect.VertexColorEnabled = false;// Teniendo esto a true, me aparece por el plano de forma opaca
             }
         }
 

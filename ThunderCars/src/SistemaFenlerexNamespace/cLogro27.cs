@@ -8,7 +8,7 @@ namespace SistemaFenlerexNamespace
         private cBaseExtendida dBaseExtendida;
 
         public cLogro27(cBaseExtendida dBaseExtendida)
-            : base((cBase)dBaseExtendida)
+            : base(dBaseExtendida)
         {
             this.dBaseExtendida = dBaseExtendida;
             // A hidden achievement. The English case shows the Spanish text, and any other

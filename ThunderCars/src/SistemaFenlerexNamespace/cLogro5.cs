@@ -8,7 +8,7 @@ namespace SistemaFenlerexNamespace
         private cBaseExtendida dBaseExtendida;
 
         public cLogro5(cBaseExtendida dBaseExtendida)
-            : base((cBase)dBaseExtendida)
+            : base(dBaseExtendida)
         {
             this.dBaseExtendida = dBaseExtendida;
             // The text is picked by the current language. Any language outside these three cases

@@ -34,7 +34,7 @@ namespace SistemaFenlerexNamespace
         private RenderTarget2D renderTarget;
 
         public cManejadorIluminacion2D(cBaseExtendida dBaseExtendida)
-            :base(dBaseExtendida, "invisible", new Vector2(512, -384), new Vector2(1024, 768), cPrefijo.cTipoPrefijo.SIN_PREFIJO)
+            :base(dBaseExtendida, "invisible", new Vector2(512, -384), new Vector2(cBase.ANCHO_PANTALLA, cBase.ALTO_PANTALLA), cPrefijo.cTipoPrefijo.SIN_PREFIJO)
         {
             this.dBaseExtendida = dBaseExtendida;
             // Registers itself on the shared base so other objects can reach it.
@@ -48,14 +48,14 @@ namespace SistemaFenlerexNamespace
                 dBaseExtendida.LoadTextureInDictionaryDirectDandoTexturaySuNombreManualmente("luzColorManual_" + (i + 1).ToString(), dBaseExtendida.Utils.GenerateTotalInverseTexture2D(dBase.GetTexture("luz_" + (i + 1).ToString())));
             }
 
-            fondoNieblaTrasero = new cFondo(dBaseExtendida, "blanco", new Vector2(512, -384), 2f*new Vector2(1024, 768), cPrefijo.cTipoPrefijo.SIN_PREFIJO);
+            fondoNieblaTrasero = new cFondo(dBaseExtendida, "blanco", new Vector2(512, -384), 2f*new Vector2(cBase.ANCHO_PANTALLA, cBase.ALTO_PANTALLA), cPrefijo.cTipoPrefijo.SIN_PREFIJO);
             // The back fog starts fully transparent.
             fondoNieblaTrasero.Fading = 0;
 
 
-            fondoNieblaDelantero = new cFondo(dBaseExtendida, "blanco", new Vector2(512, -384), 2f * new Vector2(1024, 768), cPrefijo.cTipoPrefijo.SIN_PREFIJO);
+            fondoNieblaDelantero = new cFondo(dBaseExtendida, "blanco", new Vector2(512, -384), 2f * new Vector2(cBase.ANCHO_PANTALLA, cBase.ALTO_PANTALLA), cPrefijo.cTipoPrefijo.SIN_PREFIJO);
 
-            fondoNegro = new cFondo(dBaseExtendida, "negro", new Vector2(512, -384), 2f * new Vector2(1024, 768), cPrefijo.cTipoPrefijo.SIN_PREFIJO);
+            fondoNegro = new cFondo(dBaseExtendida, "negro", new Vector2(512, -384), 2f * new Vector2(cBase.ANCHO_PANTALLA, cBase.ALTO_PANTALLA), cPrefijo.cTipoPrefijo.SIN_PREFIJO);
 
             for (int i = 0; i < MAX_LUCES; i++)              
             {

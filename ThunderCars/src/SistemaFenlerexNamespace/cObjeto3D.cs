@@ -94,8 +94,7 @@ namespace SistemaFenlerexNamespace
         /// </summary>
         public virtual void ComprobarSiHayQueDibujarFramePorDrawingDistance()
         {
-            cCamera camara = dBase.ActualDrawingCamera;
-            MaxFading = Vector3.Distance(camara.Position, WorldPosition) < cCamera.DISTANCIA_DIBUJADO ? 1f : 0f;
+            MaxFading = Vector3.Distance(dBase.ActualDrawingCamera.Position, WorldPosition) < cCamera.DISTANCIA_DIBUJADO ? 1f : 0f;
         }
 
         internal void CalculateLocalWorld()

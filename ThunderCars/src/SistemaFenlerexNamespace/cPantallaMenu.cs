@@ -18,8 +18,8 @@ namespace SistemaFenlerexNamespace
         public cPantallaMenu(cBase dBase, string nombreFondo)
         {
             this.dBase = dBase;
-            fondo = new cFondo(dBase, nombreFondo, new Vector2(512, -384), new Vector2(1024, 768), cPrefijo.cTipoPrefijo.Idioma);
-            fondoSuperior = new cFondo(dBase, nombreFondo + "Superior", new Vector2(512, -384), new Vector2(1024, 768), cPrefijo.cTipoPrefijo.Idioma);
+            fondo = new cFondo(dBase, nombreFondo, new Vector2(512, -384), new Vector2(cBase.ANCHO_PANTALLA, cBase.ALTO_PANTALLA), cPrefijo.cTipoPrefijo.Idioma);
+            fondoSuperior = new cFondo(dBase, nombreFondo + "Superior", new Vector2(512, -384), new Vector2(cBase.ANCHO_PANTALLA, cBase.ALTO_PANTALLA), cPrefijo.cTipoPrefijo.Idioma);
             fondo.Fading = 0;
             fondoSuperior.Fading = 0;
         }

@@ -139,8 +139,8 @@ namespace SistemaFenlerexNamespace
             for (int i = 1; i <= numFramesIntro; i++)
                 dBase.LoadTextureInDictionaryDirect("fondoIntro_" + i);
             dBase.LoadTextureInDictionaryDirect("fondoCargando");
-            fondoIntro = new cFondoAnimado(dBase, "fondoIntro", new Vector2(512, -384), new Vector2(1024, 768), numFramesIntro, cPrefijo.cTipoPrefijo.NO, false);
-            fondoCargando = new cFondo(dBase, "fondoCargando", new Vector2(512, -384), new Vector2(1024, 768), cPrefijo.cTipoPrefijo.NO);
+            fondoIntro = new cFondoAnimado(dBase, "fondoIntro", new Vector2(512, -384), new Vector2(cBase.ANCHO_PANTALLA, cBase.ALTO_PANTALLA), numFramesIntro, cPrefijo.cTipoPrefijo.NO, false);
+            fondoCargando = new cFondo(dBase, "fondoCargando", new Vector2(512, -384), new Vector2(cBase.ANCHO_PANTALLA, cBase.ALTO_PANTALLA), cPrefijo.cTipoPrefijo.NO);
             textoCargando = new cTexto2D(dBase);
             textoCargando.Texto = "LOADING...";
         }
