@@ -1106,7 +1106,7 @@ namespace LOGICA_NAMESPACE
         {
             float ALTURA_FIJA_SOBRE_PLANETA = 10.1f;
 
-            Matrix MRotacionz = Matrix.CreateRotationY(MathHelper.ToRadians(90));
+            Matrix MRotacionY = Matrix.CreateRotationY(MathHelper.ToRadians(90));
             Matrix MEscala = Matrix.CreateScale(0.18f * Scale);
 
             Matrix MRotacionZPlantea = Matrix.CreateRotationX(MathHelper.ToRadians(-1 * rotacionZEnPlaneta));
@@ -1121,14 +1121,14 @@ namespace LOGICA_NAMESPACE
 
             Matrix MRotacionExplosion = Matrix.CreateRotationY(MathHelper.ToRadians(splineExplosion.GetActualPoint2D().X));
             Matrix MTraslacionY = Matrix.CreateTranslation(RadioPlanetaActual + 0.001f * (ALTURA_FIJA_SOBRE_PLANETA + AlturaActual) * Vector3.UnitY);
-            LocalWorld = MRotacionEnDerrapar * MRotacionExplosion * MRotacionZ * MRotacionz * MEscala * MTraslacionY * MRotacionZPlantea * MRotacionXPlantea * MTraslacionPlaneta;
+            LocalWorld = MRotacionEnDerrapar * MRotacionExplosion * MRotacionZ * MRotacionY * MEscala * MTraslacionY * MRotacionZPlantea * MRotacionXPlantea * MTraslacionPlaneta;
     
             //--------------------------
             Matrix MRotacionEnDerrapar2 = Matrix.CreateRotationY(MathHelper.ToRadians(splineDerrapaje.GetActualPoint2D().X));
        
-            Matrix MRotacionZ2 = Matrix.CreateTranslation(-0.1f * rotacionPorGiro * Vector3.UnitZ);
+            Matrix MTraslacionZ2 = Matrix.CreateTranslation(-0.1f * rotacionPorGiro * Vector3.UnitZ);
             Matrix MTraslacionY2 = Matrix.CreateTranslation(RadioPlanetaActual + 0.001f * (ALTURA_FIJA_SOBRE_PLANETA + 0.02f) * Vector3.UnitY);
-            sombraVehiculoAsociado.LocalWorld = MRotacionEnDerrapar2 * MRotacionZ2 * MRotacionz * MEscala * MTraslacionY2 * MRotacionZPlantea * MRotacionXPlantea * MTraslacionPlaneta;
+            sombraVehiculoAsociado.LocalWorld = MRotacionEnDerrapar2 * MTraslacionZ2 * MRotacionY * MEscala * MTraslacionY2 * MRotacionZPlantea * MRotacionXPlantea * MTraslacionPlaneta;
 
             //--------------------------
             cameraIndex = 0;
@@ -1159,8 +1159,8 @@ namespace LOGICA_NAMESPACE
                     break;
             }
 
-            CajaCamaraPosition.LocalWorld = MRotacionz * MEscala * Matrix.CreateTranslation(RadioPlanetaActual +offsetCameraPosition+ 0.001f *(ALTURA_FIJA_SOBRE_PLANETA+90 + AlturaActual) * Vector3.UnitY)* MRotacionZPlantea * MRotacionXPlantea * MTraslacionPlaneta;
-            CajaCamaraLookAt.LocalWorld = MRotacionz * MEscala * Matrix.CreateTranslation(RadioPlanetaActual +offsetCameraLookAt+ 0.001f * (ALTURA_FIJA_SOBRE_PLANETA+0 + AlturaActual) * Vector3.UnitY)* MRotacionZPlantea* MRotacionXPlantea * MTraslacionPlaneta;
+            CajaCamaraPosition.LocalWorld = MRotacionY * MEscala * Matrix.CreateTranslation(RadioPlanetaActual +offsetCameraPosition+ 0.001f *(ALTURA_FIJA_SOBRE_PLANETA+90 + AlturaActual) * Vector3.UnitY)* MRotacionZPlantea * MRotacionXPlantea * MTraslacionPlaneta;
+            CajaCamaraLookAt.LocalWorld = MRotacionY * MEscala * Matrix.CreateTranslation(RadioPlanetaActual +offsetCameraLookAt+ 0.001f * (ALTURA_FIJA_SOBRE_PLANETA+0 + AlturaActual) * Vector3.UnitY)* MRotacionZPlantea* MRotacionXPlantea * MTraslacionPlaneta;
 
             //--------------------------
             avatar.LocalWorld = LocalWorld;
